@@ -1,11 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-public enum fadeType{
-	fadeIn,
-	fadeOut
-}
-
 public class FadeObjects : MonoBehaviour {
 		
 	//inspector variables

@@ -20,7 +20,7 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	 // pSelection is the player selection
-	void OnSelection( string pSelection ) {
+	public void OnSelection( string pSelection ) {
 	  // who are you up agains?
 	 // Random number chooses the computers selection
 	 bool playerRock = (pSelection == "Rock") ? true : false;
