@@ -122,9 +122,9 @@ public class AutoWayPoint : MonoBehaviour
 		// turn the array into a list, so that we can add / remove nodes easily
 		waypoints = new ArrayList(pointArr);
 		
-		// after this operation, recalculate our neighbors once for each waypoint found
+		// after this operation, recalculate the neighbors of each waypoint found
 		foreach(GameObject waypoint in waypoints) {
-			RecalculateConnectedWaypoints();
+			waypoint.GetComponent<AutoWayPoint>().RecalculateConnectedWaypoints();
 		}
 	}
 	
