@@ -50,7 +50,8 @@ public class GamaManager : MonoBehaviour {
 	}
 	
 	public IEnumerator LoadingBar () {
-		// Time is slowed while streaming and set back to 1 before the level loads.
+		// Time is slowed while streaming and set back to its defaults (scale 1, physics step 0.02)
+		// before the level loads.
 		Time.timeScale = .5f;
 		Time.fixedDeltaTime = .5f;
 		loadingText.guiText.text = loadingText.guiText.text + " " + startLevel;
@@ -73,7 +74,7 @@ public class GamaManager : MonoBehaviour {
  			yield return null;
  		} //end while loop
 		Time.timeScale = 1;
-		Time.fixedDeltaTime = 1;
+		Time.fixedDeltaTime = .02f;
 		Application.LoadLevel(startLevel);
 	}
 	

@@ -19,14 +19,12 @@ public class PointMover : MonoBehaviour
 		Point.x = 0f;
 		Point.y = 0f;
 		if (Input.GetKey("t")) {
-			Point.x = Convert.ToSingle(Point.x) + 0.1f;
 			Point.Translate(0.1f, 0f);
 			transform.Translate(Convert.ToSingle(Point.x), Convert.ToSingle(Point.y), 0f);
 		}
 		// Holding both keys moves the transform twice in one frame, and the second move still
 		// carries this frame's x step.
 		if (Input.GetKey("g")) {
-			Point.y = Convert.ToSingle(Point.y) + 0.1f;
 			Point.Translate(0f, 0.1f);
 			transform.Translate(Convert.ToSingle(Point.x), Convert.ToSingle(Point.y), 0f);
 		}

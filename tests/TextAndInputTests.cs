@@ -49,9 +49,9 @@ public class TextAndInputTests : SceneTest {
 	}
 
 	[Theory]
-	[InlineData("t", 0.2f, 0f)]
-	[InlineData("g", 0f, 0.2f)]
-	[InlineData("tg", 0.4f, 0.2f)]
+	[InlineData("t", 0.1f, 0f)]
+	[InlineData("g", 0f, 0.1f)]
+	[InlineData("tg", 0.2f, 0.1f)]
 	[InlineData("", 0f, 0f)]
 	public void PointMoverStepsByTheKeysHeld(string keys, float x, float y) {
 		PointMover mover = Add<PointMover>();
