@@ -31,7 +31,7 @@ public class AutoWayPoint : MonoBehaviour
 		GameObject closestPoint = null;
 		float closestDist = 100000.0f;
 		
-		// for each Point in pArr check the distances
+		// for each Point in pointsArr check the distances
 		// finds the closest gameObject and distance
 		foreach (GameObject point in pointsArr) {
 			float distance = Vector3.Distance(point.transform.position, pos);
@@ -86,13 +86,11 @@ public class AutoWayPoint : MonoBehaviour
 		foreach(GameObject n in connected) {
 			
 			// if there is something between waypoints, sent a red line
-		    if (Physics.Linecast(transform.position, (n as
-	          	GameObject).transform.position)) {
+		    if (Physics.Linecast(transform.position, n.transform.position)) {
 				// Red marks a link blocked by a collider; an open link takes the neighbour's path
 				// colour.
 				Gizmos.color = Color.red;
-				Gizmos.DrawLine(transform.position, (n as
-	            	GameObject).transform.position);
+				Gizmos.DrawLine(transform.position, n.transform.position);
 			 }
 			// Assign colors to the waypoints and connection lines
 			else {
@@ -106,8 +104,7 @@ public class AutoWayPoint : MonoBehaviour
 					Gizmos.color = Color.cyan;
 				if (n.tag == "path5")
 					Gizmos.color = Color.magenta;
-				Gizmos.DrawLine(transform.position, (n as
-		    		GameObject).transform.position);
+				Gizmos.DrawLine(transform.position, n.transform.position);
 			}
 		}
 	}
