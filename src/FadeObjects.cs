@@ -21,25 +21,23 @@ public class FadeObjects : MonoBehaviour {
 	/// </summary>
 	public IEnumerator FadeIn (float fadeSpeed) {
 	float alphaValue = 0;
-	Renderer rend = GetComponent(typeof(Renderer)) as Renderer;
+	Renderer rend = GetComponent<Renderer>();
 	
 	// Objects without a Renderer are left unchanged.
 	if(!rend)
 		yield break;
 	
 	while(alphaValue < 1){
-		float fadeValue = alphaValue;
 		// Reading rend.material gives this renderer its own material instance.
 		Color newColor = rend.material.color;
-		newColor.a=fadeValue;
+		newColor.a=alphaValue;
 		rend.material.color = newColor;
 		alphaValue += fadeSpeed * Time.deltaTime;
 		yield return 0;
 	}
 	// The last step can overshoot, so alpha is set to exactly 1.
-	float finalFadeValue = 1;
 	Color finalColor = rend.material.color;
-	finalColor.a=finalFadeValue;
+	finalColor.a=1;
 	rend.material.color = finalColor;
 	}
 	/// <summary>
@@ -47,23 +45,21 @@ public class FadeObjects : MonoBehaviour {
 	/// </summary>
 	public IEnumerator FadeOut (float fadeSpeed) {
 	float alphaValue = 1;
-	Renderer rend = GetComponent(typeof(Renderer)) as Renderer;
+	Renderer rend = GetComponent<Renderer>();
 	
 	if(!rend)
 		yield break;
 	
 	while(alphaValue > 0){
-		float fadeValue = alphaValue;
 		Color newColor = rend.material.color;
-		newColor.a=fadeValue;
+		newColor.a=alphaValue;
 		rend.material.color = newColor;
 		alphaValue -= fadeSpeed * Time.deltaTime; //can change value from seconds to frame per seconds
 		print (alphaValue);
 		yield return 0;
 	}
-	float finalFadeValue = 0;
 	Color finalColor = rend.material.color;
-	finalColor.a=finalFadeValue;
+	finalColor.a=0;
 	rend.material.color = finalColor;
 	}
 }
