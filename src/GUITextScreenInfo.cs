@@ -24,12 +24,12 @@ public class GUITextScreenInfo : MonoBehaviour {
 		// When several options are on, later ones overwrite the earlier text.
 		if(showMousePos){
 			string mousePos = Input.mousePosition.x + "     " + Input.mousePosition.y;
-			GetComponent(typeof(GUIText)).guiText.text = mousePos;
+			guiText.text = mousePos;
 			}
 	
 		if(showScreenSize){
 			string screenSize = Screen.width + "     " + Screen.height;
-			GetComponent(typeof(GUIText)).guiText.text = screenSize;
+			guiText.text = screenSize;
 			}
 			
 		if(showFrameRate){

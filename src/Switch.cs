@@ -8,10 +8,9 @@ public class Switch : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Needs a Follow component on this object; if there is none, the cast result is null and
-		// the assignment throws.
+		// Needs a Follow component on this object; if there is none, the assignment throws.
 		if (Input.GetButtonDown("Jump"))
-			((Follow)GetComponent(typeof(Follow))).target = switchToTarget;
+			GetComponent<Follow>().target = switchToTarget;
 	}
 
 	public virtual void Main()

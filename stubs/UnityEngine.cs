@@ -95,10 +95,6 @@ public class Component : Object {
 	public T GetComponent<T>() where T : Component {
 		return gameObject.GetComponent<T>();
 	}
-
-	public Component GetComponent(System.Type type) {
-		return gameObject.components.FirstOrDefault(type.IsInstanceOfType);
-	}
 }
 
 public class MonoBehaviour : Component {
