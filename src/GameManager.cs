@@ -9,7 +9,6 @@ public class GameManager : MonoBehaviour {
 	private int draws;
 	
 	
-	public GameManager (){}
 	// Use this for initialization
 	void Start () {
 		//initialize the game
@@ -53,7 +52,7 @@ public class GameManager : MonoBehaviour {
 		// Exactly one of the three counters rises each round.
 		losses += (tieGame || playerWon) ? 0 : 1;
 		// display the score
-		resultText.guiText.text = "Winner: " + result + "\n" + "W: " + wins + " L: " + losses + " D: " + draws;		
+		resultText.text = "Winner: " + result + "\n" + "W: " + wins + " L: " + losses + " D: " + draws;		
 	
 	
 	}
