@@ -16,17 +16,16 @@ public class Patrol : MonoBehaviour {
 	}
 	
 	public IEnumerator Patroling () {
-	        GameObject path = null;
 	        // Needs an object tagged PathID carrying AutoWayPoint; the walk starts at the waypoint
 	        // nearest this object.
-	        path = GameObject.FindWithTag(PathID);
+	        GameObject path = GameObject.FindWithTag(PathID);
 			GameObject waypoint = path.GetComponent<AutoWayPoint>().FindClosest(transform.position, PathID);
 			 
 			while (true) {
 				var destPos = waypoint.transform.position;
 			 	// destPos was read before switching, so this frame still steers to the reached
 			 	// waypoint; the new one applies next frame.
-			 	if (Vector3.Distance(destPos, transform.position) < (pickNextWaypointDistance))
+			 	if (Vector3.Distance(destPos, transform.position) < pickNextWaypointDistance)
 					waypoint = PickNextWaypoint(waypoint);
 				MoveTowards(destPos);
 			 	yield return null;
@@ -37,7 +36,7 @@ public class Patrol : MonoBehaviour {
 	public void MoveTowards (Vector3 position){
 		var direction = position - transform.position;
 		// Flattening the direction keeps the walker upright, turning only about y.
-		direction.y = (0);
+		direction.y = 0;
 		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(direction), rotationSpeed*Time.deltaTime);
 		transform.eulerAngles = new Vector3(0,transform.eulerAngles.y,0);
 			
