@@ -14,8 +14,4 @@ public class Point : MonoBehaviour
 		x = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", x, dx);
 		y = Boo.Lang.Runtime.RuntimeServices.InvokeBinaryOperator("op_Addition", y, dy);
 	}
-
-	public void Main()
-	{
-	}
 }

@@ -30,8 +30,4 @@ public class PointMover : MonoBehaviour
 		}
 		Debug.Log(Point.x);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -12,8 +12,4 @@ public class Switch : MonoBehaviour
 		if (Input.GetButtonDown("Jump"))
 			GetComponent<Follow>().target = switchToTarget;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

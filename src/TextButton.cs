@@ -46,8 +46,4 @@ public class TextButton : MonoBehaviour
 		isPressed = true;
 		guiText.material.color = pressedColor;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

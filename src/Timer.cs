@@ -15,8 +15,4 @@ public class Timer : MonoBehaviour
 		string result = hours.ToString("00") + ":" + minutes.ToString("00") + ":" + seconds.ToString("00.00");
 		return result;
 	}
-
-	public virtual void Main()
-	{
-	}
 }
